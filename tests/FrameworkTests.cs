@@ -63,6 +63,20 @@ public class FrameworkTests
         Assert.Equal(new object[] { 3, null }, got);
         main.SendMessage("Update");
         Assert.Equal(2, got.Count);
+
+        DelegateMsgHandler once = null;
+        once = msg =>
+        {
+            Singleton<MsgManager>.Instance.Unregister("Once", once);
+            Singleton<MsgManager>.Instance.PostMessage(new Message("Hit"));
+        };
+        Singleton<MsgManager>.Instance.Register("Once", once);
+        Singleton<MsgManager>.Instance.PostMessage(new Message("Once"));
+        Singleton<MsgManager>.Instance.PostMessage(new Message("Hit"));
+        main.SendMessage("Update");
+        Assert.Equal(3, got.Count);
+        main.SendMessage("Update");
+        Assert.Equal(4, got.Count);
     }
 
     [Fact]

@@ -50,10 +50,8 @@ namespace JALMEDEX
             // With no handler registered under the name, the message is dropped.
             if (mMsgHandlerHash.TryGetValue(msg.Name, out handlerList))
             {
-                foreach (DelegateMsgHandler handler in handlerList)
+                foreach (DelegateMsgHandler handler in handlerList.ToArray())
                 {
-                    // Handlers must not Register or Unregister this name while it is dispatched,
-                    // because changing the list during foreach throws.
                     handler(msg);
                 }
             }
@@ -68,14 +66,11 @@ namespace JALMEDEX
         /* 发送队列中的所有消息，然后清空队列 */
         public void Update(float fTick)
         {
-            // Handlers run here must not call PostMessage, because enqueuing while the queue is
-            // enumerated throws.
-            foreach (Message msg in mMsgQueue)
+            // Messages posted by handlers here wait for the next Update.
+            for (int count = mMsgQueue.Count; count > 0; --count)
             {
-                SendMessage(msg);
+                SendMessage(mMsgQueue.Dequeue());
             }
-
-            mMsgQueue.Clear();
         }
 
         /* 注册添加监听方法 */
