@@ -87,24 +87,21 @@ namespace JALMEDEX
             bool haveFinish = Singleton<PlayerDataManager>.Instance.haveFinishTask(out blockIndex);
             if (haveFinish)
             {
-                List<PlayerTaskNumerical> taskList = Singleton<NumericalManager>.Instance.GetTaskList();
-                int temp = blockIndex;                
-                
                 // The scroll offset is row pitch times row index. For example, a cell height of
                 // 100 with spacing of 10 at index 3 gives y = 330.
-                m_grid_tra.anchoredPosition = new Vector2(0,(m_task_grid.cellSize.y + m_task_grid.spacing.y)*temp);
+                m_grid_tra.anchoredPosition = new Vector2(0,(m_task_grid.cellSize.y + m_task_grid.spacing.y)*blockIndex);
             }
             else
             {
                 List<PlayerTaskNumerical> taskList = Singleton<NumericalManager>.Instance.GetTaskList();
-                int temp = Singleton<PlayerDataManager>.Instance.att_curtask_index;
+                int rowIndex = Singleton<PlayerDataManager>.Instance.att_curtask_index;
                 // Clamp to the last row, so a current index past the end scrolls no further than
                 // the final task.
-                if (temp>taskList.Count-1)
+                if (rowIndex>taskList.Count-1)
                 {
-                    temp = taskList.Count - 1;
+                    rowIndex = taskList.Count - 1;
                 }
-                m_grid_tra.anchoredPosition = new Vector2(0, (m_task_grid.cellSize.y + m_task_grid.spacing.y) * temp);
+                m_grid_tra.anchoredPosition = new Vector2(0, (m_task_grid.cellSize.y + m_task_grid.spacing.y) * rowIndex);
             }
 
             m_text_Diamond.text = Singleton<PlayerDataManager>.Instance.att_player_cur_diamond.ToString();
