@@ -4,10 +4,9 @@ public class textSortingOrder : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        MeshRenderer m_R = GetComponent<MeshRenderer>();
         // Needs a MeshRenderer on the same object. Order 100 draws it above lower orders in the
         // same sorting layer.
-        m_R.sortingOrder = 100;
+        GetComponent<MeshRenderer>().sortingOrder = 100;
 	}
 	
 	// Update is called once per frame
